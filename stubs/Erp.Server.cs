@@ -107,15 +107,16 @@ namespace Erp.BO
 
 		/// <summary>
 		/// The rows of an adapter's list that match the where clause (DataTable.Select syntax, plus
-		/// "lookup(Col, 'a,b') > 0": Col is one of the comma list), in a table of the list's name.
+		/// "lookup(Col, 'a,b') > 0": Col is one of the comma list), by ID, in a table of the list's name.
 		/// </summary>
 		public static DataTable Lookup(string adapterName, string whereClause)
 		{
-			DataTable list = Data.Tables[adapterName == "GLBookAdapter" ? "GLBookList" : "ProjPhaseList"];
+			bool books = adapterName == "GLBookAdapter";
+			DataTable list = Data.Tables[books ? "GLBookList" : "ProjPhaseList"];
 			string where = Regex.Replace(whereClause, @"lookup\((\w+),\s*'((?:[^']|'')*)'\)\s*>\s*0", m =>
 				m.Groups[1].Value + " IN (" + string.Join(",", m.Groups[2].Value.Replace("''", "'").Split(',').Select(v => "'" + v.Replace("'", "''") + "'")) + ")");
 			DataTable found = list.Clone();
-			foreach (DataRow row in list.Select(where))
+			foreach (DataRow row in list.Select(where, books ? "BookID" : "ProjectID, PhaseID"))
 				found.ImportRow(row);
 			return found;
 		}

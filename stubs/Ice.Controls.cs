@@ -101,8 +101,9 @@ namespace Ice.Lib.Framework
 
 	/// <summary>
 	/// A grid over one view: it shows the view's rows (only the band's columns that are not Hidden
-	/// when the designer gave a band), lets rows be added and cells typed, and keeps the view's
-	/// current row in step with its own. A value the table refuses is reported and dropped.
+	/// when the designer gave a band) and keeps the view's current row in step with its own. Cells
+	/// can be typed; the add-new box below the rows adds a row whose first cell the user types. A
+	/// value the table refuses is reported, and a new row that got it is dropped.
 	/// </summary>
 	public class EpiUltraGrid : DataGridView
 	{
@@ -116,15 +117,38 @@ namespace Ice.Lib.Framework
 
 		internal void Bind(EpiDataView view)
 		{
+			AllowUserToAddRows = false;
+			Button addNewBox = new Button { Name = "AddNewBox", Text = DisplayLayout.AddNewBox.Prompt, Size = new Size(160, 23), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+			addNewBox.Location = new Point(4, Height - addNewBox.Height - 4);
+			addNewBox.Click += (s, e) =>
+			{
+				view.dataView.AddNew();
+				CurrentCell = Rows[Rows.Count - 1].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+				BeginEdit(true);
+			};
+			Controls.Add(addNewBox);
 			DataBindingComplete += (s, e) => showBandColumns();
 			CurrentCellChanged += (s, e) => { if (CurrentCell != null) view.Row = CurrentCell.RowIndex; };
+			CellEndEdit += (s, e) =>
+			{
+				if (Rows[e.RowIndex].DataBoundItem is DataRowView row && row.IsNew)
+				{
+					// A new row left without a value is dropped. The view reports a committed new row
+					// as added once more, so the rows are read again.
+					if (row[Columns[e.ColumnIndex].DataPropertyName].ToString().Length == 0)
+						row.CancelEdit();
+					else
+						row.EndEdit();
+					((CurrencyManager)BindingContext[DataSource]).Refresh();
+				}
+			};
 			DataError += (s, e) =>
 			{
 				e.ThrowException = false;
-				EpiMessageBox.Show(e.Exception.Message);
 				CancelEdit();
-				if (CurrentRow != null && CurrentRow.DataBoundItem is DataRowView row && row.IsNew)
+				if (Rows[e.RowIndex].DataBoundItem is DataRowView row && row.IsNew)
 					row.CancelEdit();
+				EpiMessageBox.Show(e.Exception.Message);
 			};
 			DataSource = view.dataView;
 			showBandColumns();

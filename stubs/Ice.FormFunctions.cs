@@ -37,6 +37,7 @@ namespace Ice.UI.FormFunctions
 		SearchForm()
 		{
 			Text = "Search";
+			ClientSize = new System.Drawing.Size(560, 300);
 			Controls.Add(grid);
 			Controls.Add(btnOK);
 			Controls.Add(btnCancel);

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Erp.UI.Rpt.RevenueRecognitionPhaseEditList;
 using Ice.Lib.Framework;
+using Ice.UI.FormFunctions;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -26,6 +27,7 @@ public class ReportFormTests : IDisposable
 		if (form != null)
 			form.Dispose();
 		EpiMessageBox.ShowHook = null;
+		SearchForm.Opened = null;
 	}
 
 	RevenueRecognitionPhaseEditListForm open(string projectID = null, string description = null)
@@ -40,6 +42,41 @@ public class ReportFormTests : IDisposable
 	T control<T>(string name) where T : Control
 	{
 		return (T)form.Controls.Find(name, true).Single();
+	}
+
+	static string[] column(DataGridView grid, string name)
+	{
+		return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[name].Value.ToString()).ToArray();
+	}
+
+	/// <summary>Shows the tab, clicks the search button, and in the dialog picks the given rows (none: Cancel).</summary>
+	string[] search(string tab, string button, string key, params int[] pick)
+	{
+		string[] offered = null;
+		SearchForm.Opened = dialog =>
+		{
+			offered = column(dialog.grid, key);
+			foreach (int i in pick)
+				dialog.grid.Rows[i].Selected = true;
+			(pick.Length > 0 ? dialog.btnOK : dialog.btnCancel).PerformClick();
+		};
+		showTab(tab);
+		control<EpiButton>(button).PerformClick();
+		return offered;
+	}
+
+	void showTab(string text)
+	{
+		TabControl tabs = form.Controls.OfType<TabControl>().Single();
+		tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(p => p.Text == text);
+	}
+
+	/// <summary>Adds a row through the grid's add-new box and types the ID into it.</summary>
+	static void type(EpiUltraGrid grid, string value)
+	{
+		((Button)grid.Controls["AddNewBox"]).PerformClick();
+		grid.EditingControl.Text = value;
+		grid.EndEdit();
 	}
 
 	DataRow param
@@ -80,5 +117,61 @@ public class ReportFormTests : IDisposable
 		row["AgentSchedNum"] = 0L;
 		Assert.True((bool)row["RecurringTask"]);
 		Assert.Empty(messages);
+	}
+
+	[Fact]
+	public void Job3_ChoosePhases()
+	{
+		open("PRJ100", "Office tower");
+		Assert.Equal(new[] { "FITOUT", "FOUND", "FRAME" }, search("WBS Phases", "btnPhasesList", "PhaseID", 0, 2));
+		Assert.Equal(new[] { "FITOUT", "FRAME" }, column(control<EpiUltraGrid>("grdPhases"), "PhaseID"));
+		Assert.Equal("FITOUT~FRAME", control<EpiTextBox>("txtPhases").Text);
+	}
+
+	[Fact]
+	public void Job4_TypePhase()
+	{
+		open("PRJ100", "Office tower");
+		EpiUltraGrid grid = control<EpiUltraGrid>("grdPhases");
+		showTab("WBS Phases");
+		type(grid, "FRAME");
+		Assert.Equal("Structural frame", grid.Rows[0].Cells["Description"].Value);
+		Assert.Empty(messages);
+		type(grid, "DECK");
+		Assert.Single(messages);
+		Assert.Equal(new[] { "FRAME" }, column(grid, "PhaseID"));
+	}
+
+	[Fact]
+	public void PhaseSearchWithoutProjectFindsNothing()
+	{
+		open();
+		Assert.Empty(search("WBS Phases", "btnPhasesList", "PhaseID"));
+		Assert.Empty(column(control<EpiUltraGrid>("grdPhases"), "PhaseID"));
+	}
+
+	[Fact]
+	public void Job5_ChooseBooks_CancelKeepsThem()
+	{
+		open();
+		Assert.Equal(new[] { "IFRS", "MAIN", "TAX" }, search("Books", "btnBooksList", "BookID", 0, 1));
+		Assert.Equal(new[] { "IFRS", "MAIN" }, column(control<EpiUltraGrid>("grdBooks"), "BookID"));
+		Assert.Equal("IFRS~MAIN", control<EpiTextBox>("txtBooks").Text);
+		search("Books", "btnBooksList", "BookID");
+		Assert.Equal(new[] { "IFRS", "MAIN" }, column(control<EpiUltraGrid>("grdBooks"), "BookID"));
+	}
+
+	[Fact]
+	public void Job6_TypeBook()
+	{
+		open();
+		EpiUltraGrid grid = control<EpiUltraGrid>("grdBooks");
+		showTab("Books");
+		type(grid, "TAX");
+		Assert.Equal("Tax book", grid.Rows[0].Cells["Description"].Value);
+		Assert.Empty(messages);
+		type(grid, "NONE");
+		Assert.Single(messages);
+		Assert.Equal(new[] { "TAX" }, column(grid, "BookID"));
 	}
 }
