@@ -211,6 +211,7 @@ namespace Erp.UI.Rpt.RevenueRecognitionPhaseEditList
 		{
 			DataSet lookupDs;
 			bool vSuccess = false;
+			bool lFromKeyUp = false;
 			string searchWhere = "";
 			try
 			{	
@@ -223,16 +224,22 @@ namespace Erp.UI.Rpt.RevenueRecognitionPhaseEditList
 				// quotes are doubled so a quote in an ID cannot end the literal.
 				if (!showSearch && phaseID.Length > 0)
 					searchWhere = "ProjectID = '" + projectID.Replace("'", "''") + "' and PhaseID = '" + phaseID.Replace("'", "''") + " '";
+				else if (!showSearch)
+				{
+					// A stored phase list ('~' between IDs) is loaded with one lookup() filter, as the books are.
+					searchWhere = "ProjectID = '" + projectID.Replace("'", "''") + "' and lookup(PhaseID, '" + loadString.Replace("~", ",").Replace("'", "''") + "') > 0";
+					lFromKeyUp = true;
+				}
 				
 				if(showSearch == true)
 					searchWhere = "ProjectID = '" + projectID.Replace("'", "''") + "'";
 				
-				// For a search, the dialog is restricted to phases of the current project. For a
-				// load string, searchWhere stays empty.
+				// For a search, the dialog is restricted to phases of the current project, and so is
+				// a load string.
 				lookupDs = Ice.UI.FormFunctions.SearchFunctions.listLookup(this,"ProjPhaseSearchAdapter",ref vSuccess,showSearch,searchWhere,true);
 				if (vSuccess == true)
 				{
-					if(showSearch == true)
+					if(showSearch == true || lFromKeyUp)
 					{
 						TranBeginEdit();
 						dsProjPhase.Clear();

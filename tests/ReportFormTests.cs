@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
+using Erp.BO;
 using Erp.UI.Rpt.RevenueRecognitionPhaseEditList;
 using Ice.Lib.Framework;
 using Ice.UI.FormFunctions;
@@ -13,12 +15,13 @@ using Xunit;
 
 public class ReportFormTests : IDisposable
 {
+	static readonly string serverData = Path.Combine(Path.GetTempPath(), "erp-server-" + Guid.NewGuid() + ".xml");
 	readonly List<string> messages = new List<string>();
 	RevenueRecognitionPhaseEditListForm form;
 
 	public ReportFormTests()
 	{
-		Environment.SetEnvironmentVariable("ERP_SERVER_DATA", Path.Combine(Path.GetTempPath(), "erp-server-tests.xml"));
+		Environment.SetEnvironmentVariable("ERP_SERVER_DATA", serverData);
 		EpiMessageBox.ShowHook = messages.Add;
 	}
 
@@ -46,7 +49,7 @@ public class ReportFormTests : IDisposable
 
 	static string[] column(DataGridView grid, string name)
 	{
-		return grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[name].Value.ToString()).ToArray();
+		return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[name].Value.ToString()).ToArray();
 	}
 
 	/// <summary>Shows the tab, clicks the search button, and in the dialog picks the given rows (none: Cancel).</summary>
@@ -77,6 +80,28 @@ public class ReportFormTests : IDisposable
 		((Button)grid.Controls["AddNewBox"]).PerformClick();
 		grid.EditingControl.Text = value;
 		grid.EndEdit();
+	}
+
+	/// <summary>Picks FITOUT and FRAME of PRJ100, and the book MAIN.</summary>
+	void choosePhasesAndBooks()
+	{
+		search("WBS Phases", "btnPhasesList", "PhaseID", 0, 2);
+		search("Books", "btnBooksList", "BookID", 1);
+	}
+
+	void clickToolbar(string item, string taskNum = "")
+	{
+		ToolStrip toolbar = form.Controls.OfType<ToolStrip>().Single();
+		toolbar.Items["TaskNum"].Text = taskNum;
+		toolbar.Items.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
+	}
+
+	void assertLists(string phases, string books)
+	{
+		Assert.Equal(phases, string.Join("~", column(control<EpiUltraGrid>("grdPhases"), "PhaseID")));
+		Assert.Equal(books, string.Join("~", column(control<EpiUltraGrid>("grdBooks"), "BookID")));
+		Assert.Equal(phases, control<EpiTextBox>("txtPhases").Text);
+		Assert.Equal(books, control<EpiTextBox>("txtBooks").Text);
 	}
 
 	DataRow param
@@ -173,5 +198,104 @@ public class ReportFormTests : IDisposable
 		type(grid, "NONE");
 		Assert.Single(messages);
 		Assert.Equal(new[] { "TAX" }, column(grid, "BookID"));
+	}
+
+	[Fact]
+	public void Job7_PreviewSendsLists()
+	{
+		open("PRJ100", "Office tower");
+		choosePhasesAndBooks();
+		TextWriter console = Console.Out;
+		StringWriter output = new StringWriter();
+		Console.SetOut(output);
+		try
+		{
+			clickToolbar("Print Preview");
+		}
+		finally
+		{
+			Console.SetOut(console);
+		}
+		Assert.StartsWith("Preview: ProjectID=PRJ100 WBSPhaseList=FITOUT~FRAME BookList=MAIN ReportStyleNum=1 ", output.ToString());
+	}
+
+	[Fact]
+	public void Job8And12_SubmittedAgentTaskComesBack()
+	{
+		open("PRJ100", "Office tower");
+		choosePhasesAndBooks();
+		param["AgentSchedNum"] = 2L;
+		param["RecurringTask"] = true;
+		clickToolbar("Submit");
+		int number = int.Parse(Regex.Match(messages.Single(), @"^Agent task (\d+) submitted").Groups[1].Value);
+		DataRow task = AppServer.Data.Tables["Saved"].Rows.Cast<DataRow>().Single(r => (string)r["Kind"] == "Agent" && (int)r["TaskNum"] == number);
+		Assert.Equal(new object[] { 2L, true, "FITOUT~FRAME", "MAIN" }, new[] { task["AgentSchedNum"], task["RecurringTask"], task["WBSPhaseList"], task["BookList"] });
+
+		clickToolbar("Clear");
+		clickToolbar("Get Agent Task Params", number.ToString());
+		Assert.Equal(number, param["AgentTaskNum"]);
+		Assert.Equal("Weekly", control<EpiUltraCombo>("cboSchedule").Text);
+		Assert.True(control<EpiCheckBox>("chkRecurring").Checked);
+		assertLists("FITOUT~FRAME", "MAIN");
+	}
+
+	[Fact]
+	public void Job9_SaveGetRemoveDefaults()
+	{
+		open("PRJ100", "Office tower");
+		choosePhasesAndBooks();
+		clickToolbar("Save Defaults");
+		form.Close();
+		open();
+		Assert.Equal("PRJ100", param["ProjectID"]);
+		assertLists("FITOUT~FRAME", "MAIN");
+
+		clickToolbar("Clear");
+		clickToolbar("Get Defaults");
+		assertLists("FITOUT~FRAME", "MAIN");
+
+		clickToolbar("Remove Defaults");
+		clickToolbar("Clear");
+		clickToolbar("Get Defaults");
+		Assert.Equal("", param["ProjectID"]);
+		assertLists("", "");
+		Assert.Empty(messages);
+	}
+
+	[Fact]
+	public void Job10_ClearStartsNewParameters()
+	{
+		open("PRJ100", "Office tower");
+		choosePhasesAndBooks();
+		control<EpiTextBox>("txtUserDesc").Text = "month end";
+		clickToolbar("Clear");
+		Assert.Equal(new object[] { "", "", 1 }, new[] { param["ProjectID"], param["TaskNote"], param["ReportStyleNum"] });
+		assertLists("", "");
+	}
+
+	[Fact]
+	public void Job11_ProcessTaskComesBack()
+	{
+		open("PRJ100", "Office tower");
+		choosePhasesAndBooks();
+		clickToolbar("Save Process Task");
+		string number = Regex.Match(messages.Single(), @"^Process task (\d+) saved").Groups[1].Value;
+		clickToolbar("Clear");
+		clickToolbar("Get Process Task", number);
+		Assert.Equal("PRJ100", param["ProjectID"]);
+		assertLists("FITOUT~FRAME", "MAIN");
+	}
+
+	[Fact]
+	public void Job13_NoScheduleClearsRecurring()
+	{
+		open("PRJ100", "Office tower");
+		param["AgentSchedNum"] = 1L;
+		param["RecurringTask"] = true;
+		Assert.True(control<EpiCheckBox>("chkRecurring").Checked);
+		param["AgentSchedNum"] = 0L;
+		Assert.False((bool)param["RecurringTask"]);
+		Assert.False(control<EpiCheckBox>("chkRecurring").Checked);
+		Assert.False(control<EpiCheckBox>("chkRecurring").Enabled);
 	}
 }
