@@ -109,7 +109,7 @@ namespace Erp.BO
 		/// The rows of an adapter's list that match the where clause (DataTable.Select syntax, plus
 		/// "lookup(Col, 'a,b') > 0": Col is one of the comma list), by ID, in a table of the list's name.
 		/// </summary>
-		public static DataTable Lookup(string adapterName, string whereClause)
+		internal static DataTable Lookup(string adapterName, string whereClause)
 		{
 			bool books = adapterName == "GLBookAdapter";
 			DataTable list = Data.Tables[books ? "GLBookList" : "ProjPhaseList"];
