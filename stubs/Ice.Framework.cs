@@ -74,11 +74,11 @@ namespace Ice.Lib.Framework
 
 	public abstract class EpiReportTransaction : EpiTransaction
 	{
-		public const string AgentID = "SystemTaskAgent";
+		const string agentID = "SystemTaskAgent";
 		public EpiDataView ReportParmsView = new EpiDataView();
 		public DataTable StyleList { get; set; }
 		/// <summary>The process task number given on the toolbar for Get Process Task.</summary>
-		public int ProcessTaskNum { get; private set; }
+		internal int ProcessTaskNum { get; private set; }
 
 		protected EpiReportTransaction(object sender) : base(sender) { }
 
@@ -95,7 +95,7 @@ namespace Ice.Lib.Framework
 			row.EndEdit();
 			if (action != "Submit")
 				return adapterRunDirect();
-			adapterSubmitToAgent(AgentID, Convert.ToInt64(row["AgentSchedNum"]), Convert.ToInt32(row["AgentTaskNum"]));
+			adapterSubmitToAgent(agentID, Convert.ToInt64(row["AgentSchedNum"]), Convert.ToInt32(row["AgentTaskNum"]));
 			return true;
 		}
 
@@ -112,7 +112,7 @@ namespace Ice.Lib.Framework
 				case "Clear": adapterClearDataSets(); GetNewParameters(); break;
 				case "Save Process Task": adapterSaveProcessTask(); break;
 				case "Get Process Task": ProcessTaskNum = taskNum; adapterGetParamTaskDef(); break;
-				case "Get Agent Task Params": adapterGetParamsFromAgent(AgentID, 0, taskNum); break;
+				case "Get Agent Task Params": adapterGetParamsFromAgent(agentID, 0, taskNum); break;
 			}
 			NotifyAll(NotifyType.Initialize, ReportParmsView);
 		}
@@ -148,7 +148,7 @@ namespace Ice.Lib.Framework
 	public class EpiDataView
 	{
 		public DataView dataView;
-		public string ViewName;
+		internal string ViewName;
 		public int Column { get; set; }
 		public event EventHandler<EpiNotifyArgs> EpiViewNotification;
 		readonly List<RowRule> rules = new List<RowRule>();

@@ -33,13 +33,12 @@ public class ReportFormTests : IDisposable
 		SearchForm.Opened = null;
 	}
 
-	RevenueRecognitionPhaseEditListForm open(string projectID = null, string description = null)
+	void open(string projectID = null, string description = null)
 	{
 		form = new RevenueRecognitionPhaseEditListForm();
 		form.trans.projectID = projectID;
 		form.trans.description = description;
 		form.Show();
-		return form;
 	}
 
 	T control<T>(string name) where T : Control
