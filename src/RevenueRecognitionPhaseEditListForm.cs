@@ -41,12 +41,18 @@ namespace Erp.UI.Rpt.RevenueRecognitionPhaseEditList
 		protected override void OnLoad(EventArgs e)
 		{
 			LoadTransaction(trans);
+			foreach (string list in new[] { "wbsPhaseList", "bookList" })
+			{
+				// Mono's view tells of a new row's deletion before the row has left the table, so RowDeleted as well.
+				trans.EpiDataViews[list].dataView.ListChanged += (sender, args) => ReportParmsView_Notify(sender, null);
+				trans.EpiDataViews[list].dataView.Table.RowDeleted += (sender, args) => ReportParmsView_Notify(sender, null);
+			}
 			SetReportCombos(detailPanel.cboStyle, detailPanel.cboSchedule, detailPanel.cboArchive);
 			trans.setProjectDescription();
 			base.OnLoad(e);
 		}
 		
-		// The summary boxes show the same '~' lists that preSubmit stores.
+		// The summary boxes show the same '~' lists that preSubmit stores, again whenever either list's rows change.
 		private void ReportParmsView_Notify(object sender, EpiNotifyArgs args)
 		{
 			detailPanel.txtPhases.Text = EpiReportFunctions.CreateList(trans.EpiDataViews["wbsPhaseList"].dataView.Table, "PhaseID");

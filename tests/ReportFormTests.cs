@@ -161,9 +161,11 @@ public class ReportFormTests : IDisposable
 		type(grid, "FRAME");
 		Assert.Equal("Structural frame", grid.Rows[0].Cells["Description"].Value);
 		Assert.Empty(messages);
+		Assert.Equal("FRAME", control<EpiTextBox>("txtPhases").Text);
 		type(grid, "DECK");
 		Assert.Single(messages);
 		Assert.Equal(new[] { "FRAME" }, column(grid, "PhaseID"));
+		Assert.Equal("FRAME", control<EpiTextBox>("txtPhases").Text);
 	}
 
 	[Fact]
@@ -194,9 +196,13 @@ public class ReportFormTests : IDisposable
 		type(grid, "TAX");
 		Assert.Equal("Tax book", grid.Rows[0].Cells["Description"].Value);
 		Assert.Empty(messages);
+		Assert.Equal("TAX", control<EpiTextBox>("txtBooks").Text);
 		type(grid, "NONE");
 		Assert.Single(messages);
 		Assert.Equal(new[] { "TAX" }, column(grid, "BookID"));
+		Assert.Equal("TAX", control<EpiTextBox>("txtBooks").Text);
+		grid.BindingContext[grid.DataSource].RemoveAt(0);
+		Assert.Equal("", control<EpiTextBox>("txtBooks").Text);
 	}
 
 	[Fact]
